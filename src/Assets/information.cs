@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+public class information : MonoBehaviour
+{
+    public List<lank> lanklist = new List<lank>();
+    public struct lank
+    {
+        public lank(string a, string b, int c)
+        {
+            this.a = a;
+            this.b = b;
+            this.c = c;
+        }
+        public string a;
+        public string b;
+        public int c;
+    }
+    public InputField gradenumber;
+    public InputField name;
+    public InputField phonenumber;
+    public void WriteFile()
+    {
+        StreamWriter sw = new StreamWriter("C:\\Users\\player\\OneDrive\\바탕 화면\\record.txt", true);
+        sw.WriteLine(gradenumber.text);
+        sw.WriteLine(name.text);
+        sw.WriteLine(phonenumber.text);
+        sw.WriteLine(PB.score);
+        sw.Close();
+        SceneManager.LoadScene(0);
+    }
+
+    public Text[] gradeT = new Text[3];
+    public Text[] nameT = new Text[3];
+    public Text[] scoreT = new Text[3];
+
+    public void ReadFile()
+    {
+        lanklist.Clear();
+        StreamReader sr = new StreamReader("C:\\Users\\player\\OneDrive\\바탕 화면\\record.txt");
+        if (sr != null)
+        {
+            while (!sr.EndOfStream)
+            {
+                string grade = sr.ReadLine();
+                string playerName = sr.ReadLine();
+                string phone = sr.ReadLine();
+                int playerScore = int.Parse(sr.ReadLine());
+                lanklist.Add(new lank(grade, playerName, playerScore));
+            }
+            lanklist.Sort((A, B) => B.c.CompareTo(A.c));
+        }
+        for (int i = 0; i < 3 && i < lanklist.Count; i++)
+        {
+            gradeT[i].text = lanklist[i].a;
+            nameT[i].text = lanklist[i].b;
+            scoreT[i].text = lanklist[i].c+"";
+        }
+        sr.Close();
+    }
+}

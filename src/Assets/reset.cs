@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class reset : MonoBehaviour
+{
+    private int score;
+    void start()
+    {
+        PB.score = score;
+    }
+}
