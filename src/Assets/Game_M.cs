@@ -6,7 +6,7 @@ public class Game_M : MonoBehaviour
     public int weight;
     public Text Score_T;
 
-    void start()
+    void Start()
     {
         Score_T.text = PB.score + "kcal";
     }

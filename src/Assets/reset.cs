@@ -3,7 +3,7 @@ using UnityEngine;
 public class reset : MonoBehaviour
 {
     private int score;
-    void start()
+    void Start()
     {
         PB.score = score;
     }
