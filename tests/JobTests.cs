@@ -7,7 +7,7 @@ using Xunit;
 
 public class JobTests
 {
-    const string RecordFile = "C:\\Users\\player\\OneDrive\\바탕 화면\\record.txt";
+    const string RecordFile = "record.txt";
 
     public JobTests()
     {
@@ -152,6 +152,10 @@ public class JobTests
     [Fact]
     public void RankingShowsTheBestThreeRecordsByScore()
     {
+        var log = new StringWriter();
+        Console.SetOut(log);
+        Run("ReadFile title");
+        Assert.Empty(log.ToString());
         Record(100, "A");
         Record(300, "B");
         Assert.Matches(@"grade1 \| name1 B \| score1 300 \| grade2 \| name2 A \| score2 100 \| grade3 \| name3 \| score3( \||$)", Run("ReadFile title"));

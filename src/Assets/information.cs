@@ -25,7 +25,7 @@ public class information : MonoBehaviour
     public InputField phonenumber;
     public void WriteFile()
     {
-        StreamWriter sw = new StreamWriter("C:\\Users\\player\\OneDrive\\바탕 화면\\record.txt", true);
+        StreamWriter sw = new StreamWriter(Path.Combine(Application.persistentDataPath, "record.txt"), true);
         sw.WriteLine(gradenumber.text);
         sw.WriteLine(name.text);
         sw.WriteLine(phonenumber.text);
@@ -41,7 +41,8 @@ public class information : MonoBehaviour
     public void ReadFile()
     {
         lanklist.Clear();
-        StreamReader sr = new StreamReader("C:\\Users\\player\\OneDrive\\바탕 화면\\record.txt");
+        string path = Path.Combine(Application.persistentDataPath, "record.txt");
+        StreamReader sr = File.Exists(path) ? new StreamReader(path) : null;
         if (sr != null)
         {
             while (!sr.EndOfStream)
@@ -60,6 +61,6 @@ public class information : MonoBehaviour
             nameT[i].text = lanklist[i].b;
             scoreT[i].text = lanklist[i].c+"";
         }
-        sr.Close();
+        sr?.Close();
     }
 }

@@ -186,6 +186,8 @@ public class AudioSource : Component
 public static class Application
 {
     public static event Action quitting;
+    // the player's writable data folder; here the working directory
+    public static string persistentDataPath = ".";
 
     public static void Quit()
     {
