@@ -10,15 +10,15 @@ public class information : MonoBehaviour
     public List<lank> lanklist = new List<lank>();
     public struct lank
     {
-        public lank(string a, string b, int c)
+        public lank(string grade, string name, int score)
         {
-            this.a = a;
-            this.b = b;
-            this.c = c;
+            this.grade = grade;
+            this.name = name;
+            this.score = score;
         }
-        public string a;
-        public string b;
-        public int c;
+        public string grade;
+        public string name;
+        public int score;
     }
     public InputField gradenumber;
     public InputField name;
@@ -53,13 +53,13 @@ public class information : MonoBehaviour
                 int playerScore = int.Parse(sr.ReadLine());
                 lanklist.Add(new lank(grade, playerName, playerScore));
             }
-            lanklist.Sort((A, B) => B.c.CompareTo(A.c));
+            lanklist.Sort((A, B) => B.score.CompareTo(A.score));
         }
         for (int i = 0; i < 3 && i < lanklist.Count; i++)
         {
-            gradeT[i].text = lanklist[i].a;
-            nameT[i].text = lanklist[i].b;
-            scoreT[i].text = lanklist[i].c+"";
+            gradeT[i].text = lanklist[i].grade;
+            nameT[i].text = lanklist[i].name;
+            scoreT[i].text = lanklist[i].score+"";
         }
         sr?.Close();
     }
