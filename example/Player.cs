@@ -1,5 +1,5 @@
 // The start: does the Unity player's part for the scripts in src/Assets and no more. It lays out the
-// four scenes as the editor would have, runs frames and takes the typed commands of ../shared/JOBS.md.
+// four scenes as the editor would have, runs frames and takes the typed commands that the README lists.
 using System;
 using System.Linq;
 using UnityEngine;

@@ -1,15 +1,15 @@
-// Plays the jobs of ../shared/JOBS.md through the start's own scene loading and typed commands.
+// Plays the game through the start's own scene loading and typed commands.
 using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class JobTests
+public class GameTests
 {
     const string RecordFile = "record.txt";
 
-    public JobTests()
+    public GameTests()
     {
         // the state of a game just started
         PB.life = false;
